@@ -1,0 +1,5 @@
+using VELREVEL.Backend;
+
+public class CrossPromoBtnView : ButtonView {
+    public RemoteSingleCrossPromoData data;
+}

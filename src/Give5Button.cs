@@ -1,0 +1,2 @@
+public class Give5Button : ButtonView {
+}

@@ -1,0 +1,7 @@
+public class LevelOrientationDataContainer
+{
+	public bool clicked;
+	public float latchedTime;
+	public int changedCount;
+	public bool rightSide;
+}

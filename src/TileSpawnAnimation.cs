@@ -1,0 +1,12 @@
+using VELREVEL.Animation;
+using UnityEngine;
+
+public class TileSpawnAnimation : BaseAnimation<TileView>
+{
+    protected override float Execute(TileView target)
+    {
+        // Returns the tile's own spawn delay as this animation's length.
+        var delay = target.Spawn();
+        return delay;
+    }
+}

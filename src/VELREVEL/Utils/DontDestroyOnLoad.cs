@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace VELREVEL.Utils {
+
+	/// <summary>
+	/// Keeps this object alive across scene loads.
+	/// </summary>
+	public class DontDestroyOnLoad : MonoBehaviour {
+		
+		private void Awake () {
+			DontDestroyOnLoad(gameObject);
+		}
+
+	}
+
+}
