@@ -1,3 +1,4 @@
+using UnityEngine.Purchasing;
 using VELREVEL.Analytics;
 
 public class IAPButtonMediator : ButtonMediator<IAPButtonView>
@@ -8,6 +9,23 @@ public class IAPButtonMediator : ButtonMediator<IAPButtonView>
 
     [Inject]
     public WindowFactory windowFactory { get; set; }
+
+    [Inject]
+    public IPlayerSave playerSave { get; set; }
+
+    [Inject]
+    public IAPTransactionCompletedSignal transactionCompletedSignal { get; set; }
+
+    public override void OnRegister()
+    {
+        view.onPurchaseComplete.AddListener(OnPurchaseComplete);
+    }
+
+    private void OnPurchaseComplete(Product product)
+    {
+        playerSave.noAds = true;
+        transactionCompletedSignal.Dispatch();
+    }
 
     /// <summary>
     /// Reports which product and which window origin the purchase click came from.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.Purchasing;
 
 /// <summary>
@@ -12,4 +13,6 @@ public class IAPButtonView : ButtonView
     public string productID => iapButton.productId;
 
     public string origin => iapWindow.origin;
+
+    public UnityEvent<Product> onPurchaseComplete => iapButton.onPurchaseComplete;
 }

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Firebase.Analytics;
 using Parameter = Firebase.Analytics.Parameter;
-using Common.Services;
 
 namespace VELREVEL.Analytics
 {

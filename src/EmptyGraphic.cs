@@ -1,0 +1,8 @@
+using UnityEngine.UI;
+
+/// <summary>
+/// Graphic that draws nothing and only takes raycasts.
+/// </summary>
+public class EmptyGraphic : Graphic
+{
+}

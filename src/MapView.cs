@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Root of a map's tiles in the scene.
+/// </summary>
+public class MapView : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Tip marker on the map; it spawns as a tile does.
+/// </summary>
+public class TipView : TileView
+{
+}
