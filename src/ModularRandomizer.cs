@@ -41,9 +41,10 @@ public class ModularRandomizer<T> {
 	public void Remove(T item, bool removeAll = false) {
 		for(int i = 0; i < randomableObjects.Count; i++) {
 			T rem = randomableObjects[i].item;
-			// Removal leaves prioritySum unchanged, so probabilities after Initialize no longer
-			// sum to one.
+			// The removed priority leaves prioritySum too, so probabilities after Initialize
+			// still sum to one.
 			if(rem.Equals(item)) {
+				prioritySum -= randomableObjects[i].priority;
 				randomableObjects.RemoveAt(i);
 				isInitialized = false;
 				if(!removeAll)

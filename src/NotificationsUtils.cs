@@ -13,11 +13,12 @@ public static class NotificationsUtils
 
     public static int GetLevelIdFromNotificationID(int notificationID)
     {
-        return (notificationID / 1000) * -1;
+        // Rounds down, so a time above zero does not pull the level one step toward zero.
+        return -(int)System.Math.Floor(notificationID / 1000.0);
     }
 
     public static int GetNotificationTimeFromNotificationID(int notificationID)
     {
-        return notificationID - (notificationID / 1000) * 1000;
+        return notificationID + GetLevelIdFromNotificationID(notificationID) * 1000;
     }
 }

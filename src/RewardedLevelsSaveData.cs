@@ -23,9 +23,13 @@ public class RewardedLevelsSaveData
     /// <param name="data">Data.</param>
     public void Merge(RewardedLevelsSaveData data)
     {
-        // Each field is taken as a maximum on its own, so the merged day and count may come from
-        // different copies, e.g. day 40 count 1 with day 39 count 3 gives day 40 count 3.
+        // The count belongs to the later day, e.g. day 40 count 1 with day 39 count 3 gives day 40
+        // count 1; on the same day the larger count is kept.
+        if (data.lastRewardedLevelPlayed > this.lastRewardedLevelPlayed
+            || (data.lastRewardedLevelPlayed == this.lastRewardedLevelPlayed && data.rewardedLevelPlayedTodayCount > this.rewardedLevelPlayedTodayCount))
+        {
+            this.rewardedLevelPlayedTodayCount = data.rewardedLevelPlayedTodayCount;
+        }
         this.lastRewardedLevelPlayed = Mathf.Max(this.lastRewardedLevelPlayed, data.lastRewardedLevelPlayed);
-        this.rewardedLevelPlayedTodayCount = Mathf.Max(this.rewardedLevelPlayedTodayCount, data.rewardedLevelPlayedTodayCount);
     }
 }
