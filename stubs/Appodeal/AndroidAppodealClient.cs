@@ -1,6 +1,6 @@
 // Stand-in for the Appodeal ad SDK's client (AppodealAds.Unity): no ad network is reached. A
-// rewarded video is loaded once initialized; showing it reports shown, finished and closed on the
-// next frame, and logs.
+// rewarded video is loaded once initialized; showing it logs and reports shown on the next frame,
+// then finished and closed on the frame after.
 using UnityEngine;
 
 namespace AppodealAds.Unity.Api
@@ -54,8 +54,11 @@ namespace AppodealAds.Unity.Android
             EngineLoop.Post(() =>
             {
                 listener?.onRewardedVideoShown();
-                listener?.onRewardedVideoFinished(1, "reward");
-                listener?.onRewardedVideoClosed(true);
+                EngineLoop.Post(() =>
+                {
+                    listener?.onRewardedVideoFinished(1, "reward");
+                    listener?.onRewardedVideoClosed(true);
+                });
             });
         }
 
