@@ -46,6 +46,9 @@ public static class Program
             Console.WriteLine("no active object named " + name);
             return;
         }
+        UnityEngine.UI.Button button = target.GetComponent<UnityEngine.UI.Button>();
+        if (button != null && !button.IsInteractable())
+            Console.WriteLine(name + " is not interactable");
         var data = new PointerEventData(EventSystem.current);
         ExecuteEvents.Execute(target, data, ExecuteEvents.pointerDownHandler);
         ExecuteEvents.Execute(target, data, ExecuteEvents.pointerUpHandler);

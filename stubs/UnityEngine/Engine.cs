@@ -35,15 +35,20 @@ namespace UnityEngine
         internal static void Send(Behaviour target, string name, params object[] args)
         {
             MethodInfo method = FindMessage(target.GetType(), name, args.Length);
-            if (method == null)
-                return;
+            if (method != null)
+                Call(() => method.Invoke(target, args));
+        }
+
+        /// <summary>An exception in the game's code is logged and the frame goes on, as in the engine.</summary>
+        static void Call(Action action)
+        {
             try
             {
-                method.Invoke(target, args);
+                action();
             }
-            catch (TargetInvocationException e)
+            catch (Exception e)
             {
-                Debug.LogException(e.InnerException);
+                Debug.LogException(e is TargetInvocationException t ? t.InnerException : e);
             }
         }
 
@@ -122,10 +127,19 @@ namespace UnityEngine
 
         internal static void Advance(Coroutine c)
         {
-            if (!c.routine.MoveNext())
+            bool running = false;
+            try
+            {
+                running = c.routine.MoveNext();
+            }
+            finally
+            {
+                if (!running)
+                    coroutines.Remove(c);
+            }
+            if (!running)
             {
                 c.done = true;
-                coroutines.Remove(c);
                 return;
             }
             c.yieldFrame = Time.frameCount;
@@ -171,13 +185,13 @@ namespace UnityEngine
                 if (c.owner == null || !c.owner.gameObject.activeInHierarchy)
                     coroutines.Remove(c);
                 else if (coroutines.Contains(c) && Ready(c))
-                    Advance(c);
+                    Call(() => Advance(c));
             }
             foreach (var invoke in invokes.Where(i => i.time <= Time.time + 1e-5f).ToArray())
             {
                 invokes.Remove(invoke);
-                if (invoke.owner != null)
-                    invoke.method?.Invoke(invoke.owner, null);
+                if (invoke.owner != null && invoke.method != null)
+                    Call(() => invoke.method.Invoke(invoke.owner, null));
             }
             DG.Tweening.DOTween.Update(deltaTime);
             foreach (Object obj in destroyQueue.ToArray())
