@@ -27,6 +27,8 @@ public abstract class GameTest : IDisposable
         EngineLoop.Reset();
         PlayerPrefs.DeleteAll();
         RemoteConfigFile("");
+        Firebase.RemoteConfig.FirebaseRemoteConfig.FetchAsync();
+        Firebase.RemoteConfig.FirebaseRemoteConfig.ActivateFetched();
         typeof(VELREVEL.Backend.RemoteConfig).GetField("remoteConfigError", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         Console.SetOut(log);
     }
