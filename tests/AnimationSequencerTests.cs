@@ -7,13 +7,12 @@ public class AnimationSequencerTests : GameTest
 {
     readonly AnimationSequencer sequencer;
     readonly List<float> completed = new List<float>(), allCompleted = new List<float>();
-    readonly float start = Time.time;
 
     public AnimationSequencerTests()
     {
         sequencer = new GameObject("Sequencer").AddComponent<AnimationSequencer>();
-        sequencer.OnComplete = () => completed.Add(Time.time - start);
-        sequencer.OnAllSequencesComplete = () => allCompleted.Add(Time.time - start);
+        sequencer.OnComplete = () => completed.Add(Time.time);
+        sequencer.OnAllSequencesComplete = () => allCompleted.Add(Time.time);
     }
 
     [Fact]

@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<(MonoBehaviour owner, MethodInfo method, float time)> invokes = new List<(MonoBehaviour, MethodInfo, float)>();
+        internal static readonly List<(MonoBehaviour owner, MethodInfo method, double time)> invokes = new List<(MonoBehaviour, MethodInfo, double)>();
         internal static readonly List<Action> posted = new List<Action>();
         internal static int suppressAwake;
         static readonly Dictionary<(Type, string, int), MethodInfo> messages = new Dictionary<(Type, string, int), MethodInfo>();
@@ -144,14 +144,14 @@ namespace UnityEngine
             }
             c.yieldFrame = Time.frameCount;
             if (c.routine.Current is WaitForSeconds wait)
-                c.resumeTime = Time.time + wait.seconds;
+                c.resumeTime = Time.now + wait.seconds;
         }
 
         static bool Ready(Coroutine c)
         {
             switch (c.routine.Current)
             {
-                case WaitForSeconds _: return Time.time >= c.resumeTime - 1e-5f;
+                case WaitForSeconds _: return Time.now >= c.resumeTime - 1e-6;
                 case Coroutine inner: return inner.done;
                 default: return Time.frameCount > c.yieldFrame;
             }
@@ -164,8 +164,7 @@ namespace UnityEngine
         {
             Time.frameCount++;
             Time.deltaTime = deltaTime;
-            Time.time += deltaTime;
-            Time.realtimeSinceStartup += deltaTime;
+            Time.now += deltaTime;
             Input.BeginFrame();
             foreach (Action action in posted.ToArray())
             {
@@ -187,7 +186,7 @@ namespace UnityEngine
                 else if (coroutines.Contains(c) && Ready(c))
                     Call(() => Advance(c));
             }
-            foreach (var invoke in invokes.Where(i => i.time <= Time.time + 1e-5f).ToArray())
+            foreach (var invoke in invokes.Where(i => i.time <= Time.now + 1e-6).ToArray())
             {
                 invokes.Remove(invoke);
                 if (invoke.owner != null && invoke.method != null)
@@ -212,7 +211,7 @@ namespace UnityEngine
         /// <summary>Steps frames of 1/60 s until the given simulated time has passed.</summary>
         public static void Run(float seconds)
         {
-            for (float end = Time.time + seconds; Time.time < end - 1e-4f;)
+            for (double end = Time.now + seconds; Time.now < end - 1e-6;)
                 Step();
         }
 
@@ -229,9 +228,11 @@ namespace UnityEngine
         /// <summary>Runs the action at the start of the next frame.</summary>
         public static void Post(Action action) => Engine.posted.Add(action);
 
-        /// <summary>Destroys every object and drops pending coroutines, invokes and tweens.</summary>
+        /// <summary>Destroys every object, drops pending coroutines, invokes and tweens, and sets
+        /// the clock back to zero.</summary>
         public static void Reset()
         {
+            Time.now = 0;
             foreach (GameObject go in Engine.objects.ToArray())
                 Engine.DestroyNow(go);
             Engine.coroutines.Clear();
@@ -244,9 +245,11 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time { get; internal set; }
+        /// <summary>Simulated seconds, kept in double so that long runs stay exact.</summary>
+        internal static double now;
+        public static float time => (float)now;
         public static float deltaTime { get; internal set; }
-        public static float realtimeSinceStartup { get; internal set; }
+        public static float realtimeSinceStartup => (float)now;
         public static int frameCount { get; internal set; }
     }
 

@@ -282,7 +282,7 @@ namespace UnityEngine
 
         /// <summary>Calls the parameterless method of that name after the delay.</summary>
         public void Invoke(string methodName, float time) =>
-            Engine.invokes.Add((this, Engine.FindMessage(GetType(), methodName), Time.time + time));
+            Engine.invokes.Add((this, Engine.FindMessage(GetType(), methodName), Time.now + time));
     }
 
     public class ScriptableObject : Object
@@ -300,7 +300,7 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal bool done;
         internal int yieldFrame;
-        internal float resumeTime;
+        internal double resumeTime;
     }
 
     public sealed class WaitForSeconds : YieldInstruction
