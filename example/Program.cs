@@ -5,6 +5,7 @@ using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using VELREVEL.Windows;
 
 public static class Program
@@ -46,7 +47,7 @@ public static class Program
             Console.WriteLine("no active object named " + name);
             return;
         }
-        UnityEngine.UI.Button button = target.GetComponent<UnityEngine.UI.Button>();
+        Button button = target.GetComponent<Button>();
         if (button != null && !button.IsInteractable())
             Console.WriteLine(name + " is not interactable");
         var data = new PointerEventData(EventSystem.current);

@@ -8,11 +8,7 @@ namespace UnityEngine.Purchasing
 {
     public class Product
     {
-        public readonly string id;
-        internal Product(string id) { this.id = id; }
     }
-
-    public enum PurchaseFailureReason { PaymentDeclined }
 
     [RequireComponent(typeof(Button))]
     public class IAPButton : MonoBehaviour
@@ -25,10 +21,10 @@ namespace UnityEngine.Purchasing
         void Purchase()
         {
             Debug.Log("[IAP] purchase started: " + productId);
-            Debug.Log($"[IAP] purchase failed: {productId}, {PurchaseFailureReason.PaymentDeclined}");
+            Debug.Log($"[IAP] purchase failed: {productId}, PaymentDeclined");
         }
 
         /// <summary>Stand-in-only, for tests: the store approves a purchase of this product.</summary>
-        public void CompletePurchase() => onPurchaseComplete.Invoke(new Product(productId));
+        public void CompletePurchase() => onPurchaseComplete.Invoke(new Product());
     }
 }

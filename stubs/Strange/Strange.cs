@@ -67,12 +67,11 @@ namespace strange.extensions.injector.impl
 {
     public class InjectionBinding
     {
-        internal readonly Type key;
         internal Type concrete;
         internal object value;
         internal bool singleton;
 
-        internal InjectionBinding(Type key) { this.key = key; concrete = key; }
+        internal InjectionBinding(Type key) { concrete = key; }
 
         public InjectionBinding To<T>()
         {
@@ -143,20 +142,16 @@ namespace strange.extensions.command.impl
     public class Command
     {
         static readonly HashSet<Command> retained = new HashSet<Command>();
-        public bool retain { get; private set; }
-
         public virtual void Execute() { }
 
         /// <summary>Keeps the command alive after Execute until Release.</summary>
         public void Retain()
         {
-            retain = true;
             retained.Add(this);
         }
 
         public void Release()
         {
-            retain = false;
             retained.Remove(this);
         }
     }

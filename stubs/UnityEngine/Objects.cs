@@ -179,8 +179,6 @@ namespace UnityEngine
         public Vector3 localScale { get => mLocalScale; set => mLocalScale = value; }
         public Transform parent { get => mParent; set => SetParent(value); }
         public Transform root => mParent == null ? this : mParent.root;
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Quaternion rotation => mParent == null ? mLocalRotation : mParent.rotation * mLocalRotation;
@@ -224,8 +222,6 @@ namespace UnityEngine
             mParent.children.Remove(this);
             mParent.children.Insert(Math.Min(Math.Max(index, 0), mParent.children.Count), this);
         }
-
-        public int GetSiblingIndex() => mParent == null ? 0 : mParent.children.IndexOf(this);
     }
 
     public class RectTransform : Transform
