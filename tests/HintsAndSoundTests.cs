@@ -44,14 +44,15 @@ public class HintsAndSoundTests : GameTest
         Assert.True(Bound<IPlayerSave>().hintsTutorialShown);
         Assert.False(hints.enabled);
 
-        bool mutedDuringAd = false;
-        Bound<MainAdService>().OnAdShow += () => mutedDuringAd = !Bound<SoundManager>().soundsEnabled;
         Click("HintsYesButton");
         Assert.Contains("LogEvent rewardedVideoShown", Log);
-        EngineLoop.Run(0.1f);
-        Assert.True(mutedDuringAd && hints.enabled && hints.hintRightsAcquired);
-        Assert.True(Bound<SoundManager>().soundsEnabled);
-        Assert.Contains("LogEvent rewardedVideoCompleted", Log);
+        EngineLoop.Run(1);
+        Assert.EndsWith("snapshot None", Log.Trim());
+        Assert.False(hints.enabled);
+        EngineLoop.Run(1.5f);
+        Assert.True(hints.enabled && hints.hintRightsAcquired);
+        int completed = Log.IndexOf("LogEvent rewardedVideoCompleted");
+        Assert.InRange(completed, Log.IndexOf("snapshot None") + 1, Log.LastIndexOf("snapshot Both") - 1);
 
         Click("HintsYesButton");
         Click("HintsYesButton");

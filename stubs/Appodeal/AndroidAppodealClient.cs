@@ -1,6 +1,6 @@
 // Stand-in for the Appodeal ad SDK's client (AppodealAds.Unity): no ad network is reached. A
 // rewarded video is loaded once initialized; showing it logs and reports shown on the next frame,
-// then finished and closed on the frame after.
+// then plays for two seconds of engine time before it reports finished and closed.
 using UnityEngine;
 
 namespace AppodealAds.Unity.Api
@@ -35,6 +35,7 @@ namespace AppodealAds.Unity.Android
 
     public class AndroidAppodealClient : IAppodealAdsClient
     {
+        const double videoSeconds = 2;
         int loaded;
         IRewardedVideoAdListener listener;
 
@@ -54,11 +55,19 @@ namespace AppodealAds.Unity.Android
             EngineLoop.Post(() =>
             {
                 listener?.onRewardedVideoShown();
-                EngineLoop.Post(() =>
+                double end = Time.now + videoSeconds;
+                System.Action playing = null;
+                playing = () =>
                 {
+                    if (Time.now < end - 1e-6)
+                    {
+                        EngineLoop.Post(playing);
+                        return;
+                    }
                     listener?.onRewardedVideoFinished(1, "reward");
                     listener?.onRewardedVideoClosed(true);
-                });
+                };
+                EngineLoop.Post(playing);
             });
         }
 
