@@ -92,7 +92,7 @@ public class ModularRandomizer<T> {
 	}
 
 	/// <summary>
-	/// Commits the item from the last PeekRandom; calling it with no peek pending indexes -1.
+	/// Commits the item from the last PeekRandom; with no peek pending it does nothing.
 	/// </summary>
 	public void AcceptPreviouslyPeeked() {
 		AdjustList(peekedStored);
@@ -100,6 +100,9 @@ public class ModularRandomizer<T> {
 	}
 
 	private void AdjustList(int chosenIndex) {
+		// No item was peeked, as when the randomizer is empty.
+		if(chosenIndex < 0)
+			return;
 		RandomableObject<T> chosen = randomableObjects[chosenIndex];
 
 		float unchosenPrioritySum = prioritySum - chosen.priority;
@@ -109,10 +112,14 @@ public class ModularRandomizer<T> {
 		// count reaching zero.
 		int newCount = chosen.count - 1;
 		chosen.count = newCount;
-		if(newCount == 0)
+		// The whole probability given away leaves the chosen item too, so a countless item that
+		// stays in the list keeps none of it.
+		if(newCount == 0) {
 			probabilityToDistribute = chosen.Probability;
-		else if(chosen.Probability < chosen.ProbabilityDrop) {
+			chosen.Probability = 0f;
+		} else if(chosen.Probability < chosen.ProbabilityDrop) {
 			probabilityToDistribute = chosen.Probability;
+			chosen.Probability = 0f;
 			chosen.count = 0;
 		} else {
 			probabilityToDistribute = chosen.ProbabilityDrop;

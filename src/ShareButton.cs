@@ -27,7 +27,8 @@ public class ShareButton : ButtonView, IPointerDownHandler, IPointerUpHandler
 	public void HideInstantly()
 	{
 		// Only alpha is cleared, so the tint survives and Show can fade back to the same colour;
-		// interactability is left unchanged.
+		// interactability is left unchanged. Running tweens end first, so none shows it again.
+		image.DOKill(true);
 		Color c = image.color;
 		c.a = 0;
 		image.color = c;

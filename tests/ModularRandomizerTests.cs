@@ -28,5 +28,17 @@ public class ModularRandomizerTests
         Assert.Equal("once", randomizer.GetRandom());
         Assert.True(randomizer.IsEmpty());
         Assert.Null(randomizer.PeekRandom());
+        Assert.Null(randomizer.GetRandom());
+    }
+
+    [Fact]
+    public void ACountlessItemBelowItsDropGivesAwayItsWholeShare()
+    {
+        var randomizer = new ModularRandomizer<string>();
+        randomizer.Add("countless", 5, 1, 0.6f, true);
+        randomizer.Add("other", 1000, 1, 0);
+        randomizer.Initialize();
+        while (randomizer.GetRandom() != "countless") { }
+        Assert.Equal(0, Enumerable.Range(0, 200).Count(_ => randomizer.PeekRandom() == "countless"));
     }
 }

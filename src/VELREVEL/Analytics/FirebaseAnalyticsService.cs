@@ -98,8 +98,8 @@ namespace VELREVEL.Analytics
 		}
 
 		/// <summary>
-		/// The output keeps the input's length and order. Only string, int and float values are
-		/// converted.
+		/// The output keeps the input's length and order. Values of other types than string, int,
+		/// float, long and double are sent as their text.
 		/// </summary>
 		static Parameter[] GetParametersArray(AnalyticsParameter[] parameters)
 		{
@@ -107,14 +107,18 @@ namespace VELREVEL.Analytics
 			for(int i = 0; i < parameters.Length; i++)
 			{
 				AnalyticsParameter param = parameters[i];
-				// The checks match the boxed type exactly, so a double or long value matches none
-				// of them.
 				if(param.value is string)
 					firebaseParams[i] = new Parameter(param.name, (string)param.value);
 				else if(param.value is int)
 					firebaseParams[i] = new Parameter(param.name, (int)param.value);
 				else if(param.value is float)
 					firebaseParams[i] = new Parameter(param.name, (float)param.value);
+				else if(param.value is long)
+					firebaseParams[i] = new Parameter(param.name, (long)param.value);
+				else if(param.value is double)
+					firebaseParams[i] = new Parameter(param.name, (double)param.value);
+				else
+					firebaseParams[i] = new Parameter(param.name, Convert.ToString(param.value));
 			}
 
 			return firebaseParams;

@@ -22,6 +22,7 @@ namespace VELREVEL.Windows {
         private float fadeAmount = 0.2f;
 
         private List<Window> windows = new List<Window>();
+        private List<Window> delayedWindows = new List<Window>();
         private Transform mTransform;
 
         private void Awake()
@@ -72,8 +73,11 @@ namespace VELREVEL.Windows {
 
         private IEnumerator ShowDelayed(Window window, float delay)
         {
+            delayedWindows.Add(window);
             yield return new WaitForSeconds(delay);
-            ShowNow(window);
+            // A window hidden during the delay is not shown.
+            if (delayedWindows.Remove(window))
+                ShowNow(window);
         }
 
         private void ShowNow(Window window)
@@ -99,7 +103,10 @@ namespace VELREVEL.Windows {
 
         public void Hide(Window window, bool destroy = true)
         {
-            // Windows not in the list are ignored, so hiding twice does nothing.
+            // A window still waiting for its delay is dropped; windows in neither list are ignored,
+            // so hiding twice does nothing.
+            if (delayedWindows.Remove(window) && destroy)
+                Destroy(window.gameObject);
             bool remove = windows.Remove(window);
             if (remove && destroy)
             {
