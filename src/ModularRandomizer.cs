@@ -40,10 +40,9 @@ public class ModularRandomizer<T> {
 
 	public void Remove(T item, bool removeAll = false) {
 		for(int i = 0; i < randomableObjects.Count; i++) {
-			T rem = randomableObjects[i].item;
 			// The removed priority leaves prioritySum too, so probabilities after Initialize
 			// still sum to one.
-			if(rem.Equals(item)) {
+			if(randomableObjects[i].item.Equals(item)) {
 				prioritySum -= randomableObjects[i].priority;
 				randomableObjects.RemoveAt(i);
 				isInitialized = false;

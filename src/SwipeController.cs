@@ -141,8 +141,7 @@ public class SwipeController : MonoBehaviour, IBeginDragHandler, IDragHandler, I
 		// Rounds away from zero, so any non-zero component becomes 1 or -1.
 		int x = swipe.x > 0 ? Mathf.CeilToInt(swipe.x) : Mathf.FloorToInt(swipe.x);
 		int y = swipe.y > 0 ? Mathf.CeilToInt(swipe.y) : Mathf.FloorToInt(swipe.y);
-		Point2D result = new Point2D(x, y);
-		return result;
+		return new Point2D(x, y);
 	}
 
 	public static Vector2 ProjectOnAxis(Vector2 swipe) {

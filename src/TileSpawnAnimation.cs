@@ -6,7 +6,6 @@ public class TileSpawnAnimation : BaseAnimation<TileView>
     protected override float Execute(TileView target)
     {
         // Returns the tile's own spawn delay as this animation's length.
-        var delay = target.Spawn();
-        return delay;
+        return target.Spawn();
     }
 }

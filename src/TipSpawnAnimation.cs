@@ -6,7 +6,6 @@ public class TipSpawnAnimation : BaseAnimation<TipView>
     protected override float Execute(TipView target)
     {
         // The returned delay is the spawn's duration, passed on as this animation's length.
-        var delay = target.Spawn();
-        return delay;
+        return target.Spawn();
     }
 }
