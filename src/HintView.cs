@@ -84,22 +84,22 @@ public class HintView : View {
         // jump.
         rootTransform.localScale = Vector3.one * 2f;
 
-        Sequence m_sequenceScale = DOTween.Sequence();
+        Sequence scaleSequence = DOTween.Sequence();
         // The same 0.6 second delay on both sequences keeps the scale and fade steps in step on
         // every loop.
-        m_sequenceScale.PrependInterval(0.6f);
-        m_sequenceScale.Append(rootTransform.DOScale(1.35f, AnimationConstants.HINT_DEPTHWAYS_DURATION).SetEase(Ease.OutSine));
-        m_sequenceScale.Append(rootTransform.DOScale(2f, AnimationConstants.HINT_DEPTHWAYS_DURATION).SetEase(Ease.OutSine));
-        m_sequenceScale.SetLoops(-1, LoopType.Restart);
+        scaleSequence.PrependInterval(0.6f);
+        scaleSequence.Append(rootTransform.DOScale(1.35f, AnimationConstants.HINT_DEPTHWAYS_DURATION).SetEase(Ease.OutSine));
+        scaleSequence.Append(rootTransform.DOScale(2f, AnimationConstants.HINT_DEPTHWAYS_DURATION).SetEase(Ease.OutSine));
+        scaleSequence.SetLoops(-1, LoopType.Restart);
         
-        activeSequences.Add(m_sequenceScale);
+        activeSequences.Add(scaleSequence);
 
-        Sequence m_sequenceAlpha = DOTween.Sequence();
-        m_sequenceAlpha.PrependInterval(0.6f);
-        m_sequenceAlpha.Append(spriteRenderer.DOFade(0.75f, AnimationConstants.HINT_DEPTHWAYS_DURATION).SetEase(Ease.OutSine));
-        m_sequenceAlpha.Append(spriteRenderer.DOFade(0, AnimationConstants.HINT_DEPTHWAYS_DURATION).SetEase(Ease.OutSine));
-        m_sequenceAlpha.SetLoops(-1, LoopType.Restart);
+        Sequence alphaSequence = DOTween.Sequence();
+        alphaSequence.PrependInterval(0.6f);
+        alphaSequence.Append(spriteRenderer.DOFade(0.75f, AnimationConstants.HINT_DEPTHWAYS_DURATION).SetEase(Ease.OutSine));
+        alphaSequence.Append(spriteRenderer.DOFade(0, AnimationConstants.HINT_DEPTHWAYS_DURATION).SetEase(Ease.OutSine));
+        alphaSequence.SetLoops(-1, LoopType.Restart);
         
-        activeSequences.Add(m_sequenceAlpha);
+        activeSequences.Add(alphaSequence);
     }
 }
